@@ -1,0 +1,29 @@
+namespace Com.Calsatix
+{
+	using System.Windows.Forms;
+	using System.Threading;
+	
+	public class FlyOutThread
+	{
+		public FlyOutThread()
+		{
+			
+		}
+
+		public void runThread(SkrubTheWeb mySkrub)
+		{
+			while(!mySkrub.IsDisposed)
+			{
+				if (Cursor.Position.X-mySkrub.Location.X>220
+					|| Cursor.Position.X-mySkrub.Location.X<0
+					|| Cursor.Position.Y-mySkrub.Location.Y+1>mySkrub.Size.Height
+					|| Cursor.Position.Y-mySkrub.Location.Y<0)
+				{
+					mySkrub.groupBox3.SendToBack();
+					mySkrub.groupBox4.SendToBack();
+				}
+				Thread.Sleep(1000);
+			}
+		}
+	}
+}
