@@ -28,6 +28,7 @@ namespace Com.Calsatix
 				strFinal += str;
 				str = readStream.ReadLine();
 			}
+			readStream.Close();
 			return strFinal;
 		}
 	}
