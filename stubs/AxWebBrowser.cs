@@ -14,6 +14,7 @@ namespace AxSHDocVw
 		public AxWebBrowser()
 		{
 			BackColor = Color.White;
+			UseMnemonic = false;
 		}
 
 		public void Navigate(string URL, ref object Flags, ref object TargetFrameName, ref object PostData, ref object Headers)

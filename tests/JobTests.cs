@@ -25,6 +25,94 @@ namespace Com.Calsatix
 			return (Links) form.myLinks[index];
 		}
 
+		// Searches through the Search button; the groups come from the stand-in in stubs/.
+		private static void Search(SkrubTheWeb form, string query, bool phrase)
+		{
+			form.Input.Text = query;
+			form.radioButton2.Checked = phrase;
+			form.radioButton1.Checked = !phrase;
+			Raise(form.button1, "OnClick");
+		}
+
+		private static void AssertPages(SkrubTheWeb form, params string[] titleAndLink)
+		{
+			Assert.Equal(titleAndLink.Length / 2, form.myLinks.Count);
+			for (int j=0; j<form.myLinks.Count; j++)
+			{
+				Assert.Equal(titleAndLink[2*j], Page(form, j).button.Text);
+				Assert.Equal(titleAndLink[2*j+1], Page(form, j).browser.Text);
+			}
+		}
+
+		[Fact]
+		public void SearchAllTheWordsOpensEnginesAndGroupsHoldingThem()
+		{
+			using (SkrubTheWeb form = new SkrubTheWeb())
+			{
+				form.Show();
+				Search(form, "web browser", false);
+				AssertPages(form,
+					"Knowledge Base", "http://search.support.microsoft.com/search/default.aspx?query=web+browser",
+					"Google", "http://www.google.com/search?q=web+browser",
+					"Google Groups", "http://groups.google.com/groups?q=web+browser",
+					"microsoft.public.inetexplorer.general", "http://groups.google.com/groups?q=web+browser group:microsoft.public.inetexplorer.general",
+					"comp.infosystems.www.browsers", "http://groups.google.com/groups?q=web+browser group:comp.infosystems.www.browsers");
+			}
+		}
+
+		[Fact]
+		public void SearchExactPhraseOpensEnginesAndGroupsHoldingThePhrase()
+		{
+			using (SkrubTheWeb form = new SkrubTheWeb())
+			{
+				form.Show();
+				Search(form, "web browser", true);
+				AssertPages(form,
+					"Knowledge Base", "http://search.support.microsoft.com/search/default.aspx?Query=web+browser&KeywordType=PHRASE",
+					"Google", "http://www.google.com/search?q=\"web+browser\"",
+					"Google Groups", "http://groups.google.com/groups?q=\"web+browser\"",
+					"microsoft.public.inetexplorer.general", "http://groups.google.com/groups?q=\"web+browser\" group:microsoft.public.inetexplorer.general");
+			}
+		}
+
+		[Fact]
+		public void SearchFindingNoGroupOrEmptyOpensTheThreeEngines()
+		{
+			using (SkrubTheWeb form = new SkrubTheWeb())
+			{
+				form.Show();
+				Search(form, "opera", false);
+				Assert.Equal(3, form.myLinks.Count);
+				Search(form, "", false);
+				AssertPages(form,
+					"Knowledge Base", "http://search.support.microsoft.com/search/default.aspx?query=",
+					"Google", "http://www.google.com/search?q=",
+					"Google Groups", "http://groups.google.com/groups?q=");
+			}
+		}
+
+		[Fact]
+		public void CheckedPageIsShownAndKeptCappedForTheNextSearch()
+		{
+			using (SkrubTheWeb form = new SkrubTheWeb())
+			{
+				form.Show();
+				Search(form, "web browser", false);
+				Assert.True(Page(form, 0).browser.Visible);
+				Page(form, 1).button.Checked = true;
+				for (int j=0; j<5; j++)
+					Assert.Equal(j == 1, Page(form, j).browser.Visible);
+				Search(form, "web browser", false);
+				Assert.True(Page(form, 1).button.Checked && Page(form, 1).browser.Visible);
+				Links old = Page(form, 3);
+				old.button.Checked = true;
+				Search(form, "web browser", false);
+				Assert.True(old.browser.IsDisposed && old.button.IsDisposed);
+				Assert.True(Page(form, 2).button.Checked && Page(form, 2).browser.Visible);
+				Assert.False(Page(form, 3).browser.Visible);
+			}
+		}
+
 		[Fact]
 		public void StartShowsCalsatixPageAndHidesSearchFlyout()
 		{
@@ -41,11 +129,12 @@ namespace Com.Calsatix
 		}
 
 		[Fact]
-		public void LogoShowsCalsatixHomeAlone()
+		public void LogoClearsResultsAndShowsCalsatixHomeAlone()
 		{
 			using (SkrubTheWeb form = new SkrubTheWeb())
 			{
 				form.Show();
+				Search(form, "web browser", false);
 				Links start = Page(form, 0);
 				Raise(Field(form, "pictureBox1"), "OnClick");
 				Assert.True(start.browser.IsDisposed && start.button.IsDisposed);
