@@ -1,5 +1,6 @@
 namespace Com.Calsatix
 {
+	using System;
 	using System.Windows.Forms;
 	using System.Threading;
 	
@@ -19,8 +20,16 @@ namespace Com.Calsatix
 					|| Cursor.Position.Y-mySkrub.Location.Y+1>mySkrub.Size.Height
 					|| Cursor.Position.Y-mySkrub.Location.Y<0)
 				{
-					mySkrub.groupBox3.SendToBack();
-					mySkrub.groupBox4.SendToBack();
+					// The form's own thread moves its controls
+					try
+					{
+						mySkrub.BeginInvoke(new MethodInvoker(mySkrub.groupBox3.SendToBack));
+						mySkrub.BeginInvoke(new MethodInvoker(mySkrub.groupBox4.SendToBack));
+					}
+					catch (InvalidOperationException)
+					{
+						// The form closed meanwhile: the loop ends
+					}
 				}
 				Thread.Sleep(1000);
 			}

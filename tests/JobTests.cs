@@ -20,6 +20,17 @@ namespace Com.Calsatix
 			typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] {EventArgs.Empty});
 		}
 
+		// Lets the form's thread run what other threads hand it while the time passes.
+		private static void Wait(int milliseconds)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+			while (DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+		}
+
 		private static Links Page(SkrubTheWeb form, int index)
 		{
 			return (Links) form.myLinks[index];
@@ -147,19 +158,21 @@ namespace Com.Calsatix
 		[Fact]
 		public void FlyoutsComeOverTheirTabsAndGoBackOutsideTheStrip()
 		{
+			Control.CheckForIllegalCrossThreadCalls = true;
 			using (SkrubTheWeb form = new SkrubTheWeb())
 			{
 				form.Show();
 				Control browser = Page(form, 0).browser;
 				Cursor.Position = new Point(form.Location.X + 200, form.Location.Y + 100);
+				Wait(100);
 				Raise(Field(form, "pictureBox2"), "OnMouseEnter");
 				Assert.Equal(0, form.Controls.GetChildIndex(form.groupBox3));
 				Raise(Field(form, "pictureBox3"), "OnMouseEnter");
 				Assert.Equal(0, form.Controls.GetChildIndex(form.groupBox4));
-				Thread.Sleep(1500);
+				Wait(1500);
 				Assert.True(form.Controls.GetChildIndex(form.groupBox3) < form.Controls.GetChildIndex(browser));
 				Cursor.Position = new Point(form.Location.X + 230, form.Location.Y + 100);
-				Thread.Sleep(1500);
+				Wait(1500);
 				Assert.True(form.Controls.GetChildIndex(form.groupBox3) > form.Controls.GetChildIndex(browser));
 				Assert.True(form.Controls.GetChildIndex(form.groupBox4) > form.Controls.GetChildIndex(browser));
 			}
