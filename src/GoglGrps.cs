@@ -15,14 +15,14 @@ namespace Com.Calsatix
 				mySkrub.strQuery = "\"" + mySkrub.strQuery + "\"";
 			// Find all the Google groups
 
-			GetPage myPage = new GetPage("http://groups.google.com/groups?q=" + mySkrub.strQuery);
-			
-			string myPageStr = myPage.Page2String();
 			int x;
 			string[] myStrArray;
 
 			try
 			{
+				GetPage myPage = new GetPage("http://groups.google.com/groups?q=" + mySkrub.strQuery);
+			
+				string myPageStr = myPage.Page2String();
 				myPageStr = myPageStr.Substring(0, myPageStr.IndexOf("Searched Groups for", 0));
 				myPageStr = myPageStr.Replace("|", "@");
 				myPageStr = myPageStr.Replace("group=", "|");

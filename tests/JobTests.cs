@@ -2,6 +2,7 @@ namespace Com.Calsatix
 {
 	using System;
 	using System.Drawing;
+	using System.Net;
 	using System.Reflection;
 	using System.Threading;
 	using System.Windows.Forms;
@@ -93,6 +94,15 @@ namespace Com.Calsatix
 			{
 				form.Show();
 				Search(form, "opera", false);
+				Assert.Equal(3, form.myLinks.Count);
+				// Google Groups can't be reached: nothing listens on port 1
+				IWebProxy proxy = WebRequest.DefaultWebProxy;
+				WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+				object crash = null;
+				AppDomain.CurrentDomain.UnhandledException += delegate(object sender, UnhandledExceptionEventArgs e) { crash = e.ExceptionObject; };
+				Search(form, "web browser", false);
+				WebRequest.DefaultWebProxy = proxy;
+				Assert.Null(crash);
 				Assert.Equal(3, form.myLinks.Count);
 				Search(form, "", false);
 				AssertPages(form,
